@@ -1,5 +1,7 @@
 using DeviceSDK;
 using DeviceSDK.Miscellaneous;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -393,6 +395,33 @@ namespace DataCollection
 			}
 		}
 
+		/// <summary>
+		/// Writes the Records list to an Excel 97-2003 workbook: the column headers, then a row a
+		/// record.
+		/// </summary>
+		private void CreateXLS(string fileName)
+		{
+			HSSFWorkbook workbook = new HSSFWorkbook();
+			ISheet sheet = workbook.CreateSheet("Records");
+			IRow row = sheet.CreateRow(0);
+			foreach (ColumnHeader column in this.m_lstRecords.Columns)
+			{
+				row.CreateCell(column.Index).SetCellValue(column.Text);
+			}
+			foreach (ListViewItem item in this.m_lstRecords.Items)
+			{
+				row = sheet.CreateRow(item.Index + 1);
+				for (int i = 0; i < item.SubItems.Count; i++)
+				{
+					row.CreateCell(i).SetCellValue(item.SubItems[i].Text);
+				}
+			}
+			using (FileStream fileStream = File.Create(fileName))
+			{
+				workbook.Write(fileStream);
+			}
+		}
+
 		private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			using (FormAbout formAbout = new FormAbout())
@@ -567,6 +596,44 @@ namespace DataCollection
 		{
 			this._lstTask.Clear();
 			this.flushRecords();
+		}
+
+		/// <summary>
+		/// Rebuilds the Summary list (a row a group) and the Records list (a row a record) from
+		/// _lstTask, and shows the number of records in the status bar.
+		/// </summary>
+		private void flushRecords()
+		{
+			this.m_lstRecords.Items.Clear();
+			this.lstSummary.Items.Clear();
+			foreach (KeyValuePair<string, Dictionary<string, PTDevice.Record>> task in this._lstTask)
+			{
+				// The key is toTaskKey's "TASK=<id>,DEVICE=<no>".
+				int device = task.Key.LastIndexOf(",DEVICE=");
+				string taskId = task.Key.Substring(5, device - 5);
+				string deviceNo = task.Key.Substring(device + 8);
+				this.lstSummary.Items.Add(new ListViewItem(new string[]
+				{
+					(this.lstSummary.Items.Count + 1).ToString(),
+					taskId,
+					deviceNo,
+					task.Value.Count.ToString()
+				}));
+				foreach (PTDevice.Record record in task.Value.Values)
+				{
+					this.m_lstRecords.Items.Add(new ListViewItem(new string[]
+					{
+						(this.m_lstRecords.Items.Count + 1).ToString(),
+						taskId,
+						deviceNo,
+						string.Format("{0:yyyy-MM-dd HH:mm:ss}", record.RecordTime),
+						this.ToTypeName(record.RecordType),
+						record.GetId(),
+						Assistant.ToHexString(record.RawData, 0, record.RawData.Length)
+					}));
+				}
+			}
+			this.toolStripStatusCount.Text = string.Format("{0}:{1}", ResourceString.Count, this.m_lstRecords.Items.Count);
 		}
 
 		private void UpDataMainFormUILanguage()
