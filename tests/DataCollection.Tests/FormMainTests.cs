@@ -95,6 +95,15 @@ namespace DataCollection.Tests
 		}
 
 		[Fact]
+		public void ExitClosesTheWindow()
+		{
+			FormMain form = new FormMain();
+			form.Show();
+			Get<ToolStripMenuItem>(form, "exitToolStripMenuItem").PerformClick();
+			Assert.True(form.IsDisposed);
+		}
+
+		[Fact]
 		public void ReadRecordsGroupsByTaskLogsAndAddsNothingTwice()
 		{
 			FormMain form = ReadRecords();
