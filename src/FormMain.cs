@@ -609,9 +609,9 @@ namespace DataCollection
 			foreach (KeyValuePair<string, Dictionary<string, PTDevice.Record>> task in this._lstTask)
 			{
 				// The key is toTaskKey's "TASK=<id>,DEVICE=<no>".
-				int device = task.Key.LastIndexOf(",DEVICE=");
-				string taskId = task.Key.Substring(5, device - 5);
-				string deviceNo = task.Key.Substring(device + 8);
+				int deviceAt = task.Key.LastIndexOf(",DEVICE=");
+				string taskId = task.Key.Substring(5, deviceAt - 5);
+				string deviceNo = task.Key.Substring(deviceAt + 8);
 				this.lstSummary.Items.Add(new ListViewItem(new string[]
 				{
 					(this.lstSummary.Items.Count + 1).ToString(),
