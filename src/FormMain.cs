@@ -503,48 +503,50 @@ namespace DataCollection
 
 		private void inportLogToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			OpenFileDialog openFileDialog = new OpenFileDialog();
-			openFileDialog.Filter = "Log File|*.log|All Files|*.*";
-			openFileDialog.RestoreDirectory = true;
-			openFileDialog.FilterIndex = 1;
-			if (openFileDialog.ShowDialog() == DialogResult.OK)
+			using (OpenFileDialog openFileDialog = new OpenFileDialog())
 			{
-				try
+				openFileDialog.Filter = "Log File|*.log|All Files|*.*";
+				openFileDialog.RestoreDirectory = true;
+				openFileDialog.FilterIndex = 1;
+				if (openFileDialog.ShowDialog() == DialogResult.OK)
 				{
-					this.Cursor = Cursors.AppStarting;
-					// LogData starts from the current task list, so imported records merge with
-					// those already loaded rather than replacing them.
-					LogData logData = new LogData(this._lstTask);
-					this.toolStripStatusCount.Text = string.Format("{0}:{1}", ResourceString.Count, 0);
-					using (StreamReader streamReader = new StreamReader(openFileDialog.FileName))
+					try
 					{
-						while (true)
+						this.Cursor = Cursors.AppStarting;
+						// LogData starts from the current task list, so imported records merge with
+						// those already loaded rather than replacing them.
+						LogData logData = new LogData(this._lstTask);
+						this.toolStripStatusCount.Text = string.Format("{0}:{1}", ResourceString.Count, 0);
+						using (StreamReader streamReader = new StreamReader(openFileDialog.FileName))
 						{
-							string text = streamReader.ReadLine();
-							if (text == null)
+							while (true)
 							{
-								break;
-							}
-							if (!(text.Trim() == ""))
-							{
-								try
+								string text = streamReader.ReadLine();
+								if (text == null)
 								{
-									// A line that fails to parse is skipped so that one bad line
-									// does not stop the rest of the import.
-									logData.ParseLine(text);
+									break;
 								}
-								catch
+								if (!(text.Trim() == ""))
 								{
+									try
+									{
+										// A line that fails to parse is skipped so that one bad line
+										// does not stop the rest of the import.
+										logData.ParseLine(text);
+									}
+									catch
+									{
+									}
 								}
 							}
 						}
+						this._lstTask = logData.TaskList;
+						this.flushRecords();
 					}
-					this._lstTask = logData.TaskList;
-					this.flushRecords();
-				}
-				finally
-				{
-					this.Cursor = Cursors.Default;
+					finally
+					{
+						this.Cursor = Cursors.Default;
+					}
 				}
 			}
 		}
@@ -557,8 +559,10 @@ namespace DataCollection
 
 		private void taskSetToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			FormTaskSet formTaskSet = new FormTaskSet();
-			formTaskSet.ShowDialog();
+			using (FormTaskSet formTaskSet = new FormTaskSet())
+			{
+				formTaskSet.ShowDialog();
+			}
 		}
 
 		private void toolStripContainer_TopToolStripPanel_Click(object sender, EventArgs e)
