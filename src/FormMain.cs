@@ -148,7 +148,7 @@ namespace DataCollection
 			{
 				this.mnuTasks.Enabled = false;
 			}
-			this.UpDataMainFormUILanguage();
+			this.UpdateMainFormUILanguage();
 		}
 
 		private void mnuBeep_Click(object sender, EventArgs e)
@@ -184,9 +184,9 @@ namespace DataCollection
 		/// Key for _lstTask, e.g. task "3" on device "A01" gives "TASK=3,DEVICE=A01". The same task
 		/// id read from two devices stays as two groups.
 		/// </summary>
-		private string toTaskKey(string taskId, string devcieId)
+		private string toTaskKey(string taskId, string deviceId)
 		{
-			return "TASK=" + taskId + ",DEVICE=" + devcieId;
+			return "TASK=" + taskId + ",DEVICE=" + deviceId;
 		}
 
 		public void saveLog(string strLog)
@@ -640,7 +640,7 @@ namespace DataCollection
 			this.toolStripStatusCount.Text = string.Format("{0}:{1}", ResourceString.Count, this.m_lstRecords.Items.Count);
 		}
 
-		private void UpDataMainFormUILanguage()
+		private void UpdateMainFormUILanguage()
 		{
 			this.checkMenu();
 		}
