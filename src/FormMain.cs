@@ -155,15 +155,15 @@ namespace DataCollection
 		{
 			try
 			{
-				using (PTDevice pTDevice = new PTDevice(AppOptions.CommPort, AppOptions.CommParams))
+				using (PTDevice device = new PTDevice(AppOptions.CommPort, AppOptions.CommParams))
 				{
-					if (!pTDevice.Open())
+					if (!device.Open())
 					{
 						MessageBox.Show(ResourceString.OpenPortFailed);
 					}
 					else
 					{
-						pTDevice.DoBeep(500, 3, 100, 100);
+						device.DoBeep(500, 3, 100, 100);
 					}
 				}
 			}
@@ -211,23 +211,23 @@ namespace DataCollection
 			{
 				this.Enabled = false;
 				this.toolStripStatusCount.Text = ResourceString.Count + ":0";
-				using (PTDevice pTDevice = new PTDevice(AppOptions.CommPort, AppOptions.CommParams))
+				using (PTDevice device = new PTDevice(AppOptions.CommPort, AppOptions.CommParams))
 				{
-					if (!pTDevice.Open())
+					if (!device.Open())
 					{
 						MessageBox.Show(ResourceString.OpenPortFailed);
 					}
 					else
 					{
-						string deviceNo = pTDevice.GetDeviceNo();
-						int recordCount = pTDevice.GetRecordCount();
+						string deviceNo = device.GetDeviceNo();
+						int recordCount = device.GetRecordCount();
 						if (recordCount <= 0)
 						{
 							MessageBox.Show(ResourceString.NoRecords);
 						}
 						else
 						{
-							string taskId = pTDevice.GetTaskId();
+							string taskId = device.GetTaskId();
 							// A header line is written for each download that has records. A read
 							// with zero records writes nothing to the log.
 							this.saveLog(string.Concat(new string[]
@@ -242,7 +242,7 @@ namespace DataCollection
 							}));
 							formProcess.Maximum = recordCount;
 							formProcess.TipInfo = ResourceString.ReadingRecords;
-							List<PTDevice.Record> list = new List<PTDevice.Record>();
+							List<PTDevice.Record> records = new List<PTDevice.Record>();
 							PTDevice.Record record;
 							// The loop runs one step past the stored records. The extra step
 							// builds a task record from the device's current task id, so records
@@ -257,7 +257,7 @@ namespace DataCollection
 								}
 								if (i < recordCount)
 								{
-									record = pTDevice.GetRecord(i);
+									record = device.GetRecord(i);
 								}
 								else
 								{
@@ -282,34 +282,34 @@ namespace DataCollection
 								{
 									string id = ((PTDevice.TaskRecord)record).GetId();
 									string key = this.toTaskKey(id, deviceNo);
-									Dictionary<string, PTDevice.Record> dictionary;
+									Dictionary<string, PTDevice.Record> group;
 									if (this._lstTask.ContainsKey(key))
 									{
-										dictionary = this._lstTask[key];
+										group = this._lstTask[key];
 									}
 									else
 									{
-										dictionary = new Dictionary<string, PTDevice.Record>();
-										this._lstTask.Add(this.toTaskKey(id, deviceNo), dictionary);
+										group = new Dictionary<string, PTDevice.Record>();
+										this._lstTask.Add(this.toTaskKey(id, deviceNo), group);
 									}
-									foreach (PTDevice.Record current in list)
+									foreach (PTDevice.Record current in records)
 									{
 										// The first copy of a record is kept. Reading the same
 										// device twice, or importing a log already loaded, adds
 										// nothing new.
-										if (!dictionary.ContainsKey(current.ToString()))
+										if (!group.ContainsKey(current.ToString()))
 										{
-											dictionary[current.ToString()] = current;
+											group[current.ToString()] = current;
 										}
 									}
-									list = new List<PTDevice.Record>();
+									records = new List<PTDevice.Record>();
 								}
 								else
 								{
-									list.Add(record);
+									records.Add(record);
 								}
 							}
-							list = new List<PTDevice.Record>();
+							records = new List<PTDevice.Record>();
 							// The blank line separates downloads in the log; import skips blank
 							// lines.
 							this.saveLog("");
@@ -318,7 +318,7 @@ namespace DataCollection
 							// option on. A cancelled read leaves them on the reader.
 							if (!formProcess.IsCancel && AppOptions.EnableClear)
 							{
-								pTDevice.ClearRecords(268435455);
+								device.ClearRecords(268435455);
 							}
 						}
 					}
@@ -444,24 +444,24 @@ namespace DataCollection
 		{
 			try
 			{
-				using (PTDevice pTDevice = new PTDevice(AppOptions.CommPort, AppOptions.CommParams))
+				using (PTDevice device = new PTDevice(AppOptions.CommPort, AppOptions.CommParams))
 				{
-					if (!pTDevice.Open())
+					if (!device.Open())
 					{
 						MessageBox.Show(ResourceString.OpenPortFailed);
 					}
 					else if (AppOptions.DeviceType == 7u)
 					{
-						using (FormPT281 formPT = new FormPT281(pTDevice))
+						using (FormPT281 formPT281 = new FormPT281(device))
 						{
-							formPT.ShowDialog();
+							formPT281.ShowDialog();
 						}
 					}
 					else
 					{
-						using (FormPT180 formPT2 = new FormPT180(pTDevice))
+						using (FormPT180 formPT180 = new FormPT180(device))
 						{
-							formPT2.ShowDialog();
+							formPT180.ShowDialog();
 						}
 					}
 				}
@@ -521,18 +521,18 @@ namespace DataCollection
 						{
 							while (true)
 							{
-								string text = streamReader.ReadLine();
-								if (text == null)
+								string line = streamReader.ReadLine();
+								if (line == null)
 								{
 									break;
 								}
-								if (!(text.Trim() == ""))
+								if (!(line.Trim() == ""))
 								{
 									try
 									{
 										// A line that fails to parse is skipped so that one bad line
 										// does not stop the rest of the import.
-										logData.ParseLine(text);
+										logData.ParseLine(line);
 									}
 									catch
 									{
@@ -578,15 +578,15 @@ namespace DataCollection
 			}
 			try
 			{
-				using (PTDevice pTDevice = new PTDevice(AppOptions.CommPort, AppOptions.CommParams))
+				using (PTDevice device = new PTDevice(AppOptions.CommPort, AppOptions.CommParams))
 				{
-					if (!pTDevice.Open())
+					if (!device.Open())
 					{
 						MessageBox.Show(ResourceString.OpenPortFailed);
 					}
 					else
 					{
-						pTDevice.Format();
+						device.Format();
 					}
 				}
 			}

@@ -27,15 +27,15 @@ namespace DataCollection
 		{
 			try
 			{
-				using (PTDevice pTDevice = new PTDevice(AppOptions.CommPort, AppOptions.CommParams))
+				using (PTDevice device = new PTDevice(AppOptions.CommPort, AppOptions.CommParams))
 				{
-					if (!pTDevice.Open())
+					if (!device.Open())
 					{
 						MessageBox.Show(ResourceString.OpenPortFailed);
 					}
 					else
 					{
-						action(pTDevice);
+						action(device);
 					}
 				}
 			}
@@ -47,9 +47,9 @@ namespace DataCollection
 
 		private void FormTaskSet_Load(object sender, EventArgs e)
 		{
-			this.useDevice(delegate(PTDevice pTDevice)
+			this.useDevice(delegate(PTDevice device)
 			{
-				this.txtTaskId.Text = pTDevice.GetTaskId();
+				this.txtTaskId.Text = device.GetTaskId();
 			});
 		}
 
@@ -61,9 +61,9 @@ namespace DataCollection
 				MessageBox.Show("Enter a task id");
 				return;
 			}
-			this.useDevice(delegate(PTDevice pTDevice)
+			this.useDevice(delegate(PTDevice device)
 			{
-				pTDevice.SetTaskId(taskId);
+				device.SetTaskId(taskId);
 				base.Close();
 			});
 		}
