@@ -169,14 +169,7 @@ namespace DataCollection
 			}
 			catch (DeviceException ex)
 			{
-				MessageBox.Show(string.Concat(new object[]
-				{
-					ResourceString.Fail,
-					" ",
-					ResourceString.CheckOption,
-					"\r\n",
-					ex
-				}));
+				MessageBox.Show(ResourceString.Fail + " " + ResourceString.CheckOption + "\r\n" + ex);
 			}
 		}
 
@@ -230,16 +223,7 @@ namespace DataCollection
 							string taskId = device.GetTaskId();
 							// A header line is written for each download that has records. A read
 							// with zero records writes nothing to the log.
-							this.saveLog(string.Concat(new string[]
-							{
-								"DEVICE=",
-								deviceNo,
-								",COUNT=",
-								recordCount.ToString(),
-								",LOGTIME=",
-								string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now),
-								",LOG-V3"
-							}));
+							this.saveLog("DEVICE=" + deviceNo + ",COUNT=" + recordCount + ",LOGTIME=" + string.Format("{0:yyyy-MM-dd HH:mm:ss}", DateTime.Now) + ",LOG-V3");
 							formProcess.Maximum = recordCount;
 							formProcess.TipInfo = ResourceString.ReadingRecords;
 							List<PTDevice.Record> records = new List<PTDevice.Record>();
@@ -265,15 +249,7 @@ namespace DataCollection
 								}
 								// The built task record is logged like a real one, so an imported
 								// log holds the same closing record.
-								this.saveLog(string.Concat(new string[]
-								{
-									"TYPE=",
-									record.RecordType.ToString(),
-									",RAWDATA=",
-									Assistant.ToHexString(record.RawData, 0, record.RawData.Length),
-									string.Format(",TIME={0:yyyy-MM-dd HH:mm:ss}", record.RecordTime),
-									string.Format(",ID={0}", record.GetId())
-								}));
+								this.saveLog("TYPE=" + record.RecordType + ",RAWDATA=" + Assistant.ToHexString(record.RawData, 0, record.RawData.Length) + string.Format(",TIME={0:yyyy-MM-dd HH:mm:ss}", record.RecordTime) + ",ID=" + record.GetId());
 								// A task record closes the group: every record collected since the
 								// previous task record is filed under this task id and this
 								// device. Removing the reset of the list below would let records
