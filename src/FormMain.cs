@@ -135,7 +135,7 @@ namespace DataCollection
 			{
 				// The culture must be set before InitializeComponent, because the resource manager
 				// picks localized texts from it. The system language id is passed as a culture id.
-				Thread.CurrentThread.CurrentUICulture = new CultureInfo((int)FormMain.GetSystemDefaultLangID());
+				Thread.CurrentThread.CurrentUICulture = new CultureInfo(FormMain.GetSystemDefaultLangID());
 			}
 			else
 			{
@@ -256,7 +256,7 @@ namespace DataCollection
 								// leak into the next task.
 								if (record is PTDevice.TaskRecord)
 								{
-									string id = ((PTDevice.TaskRecord)record).GetId();
+									string id = record.GetId();
 									string key = this.toTaskKey(id, deviceNo);
 									Dictionary<string, PTDevice.Record> group;
 									if (this._lstTask.ContainsKey(key))
@@ -294,7 +294,7 @@ namespace DataCollection
 							// option on. A cancelled read leaves them on the reader.
 							if (!formProcess.IsCancel && AppOptions.EnableClear)
 							{
-								device.ClearRecords(268435455);
+								device.ClearRecords(0x0FFFFFFF);
 							}
 						}
 					}
@@ -327,7 +327,7 @@ namespace DataCollection
 		{
 			this.toolStripStatusPort.Text = string.Format("{0},{1}", AppOptions.CommPort, AppOptions.CommParams);
 			this.toolStripStatusDate.Text = string.Format("{0:yyyy-MM-dd}", DateTime.Today);
-			this.tabRecords.Left = (this.tabRecords.Top = 0);
+			this.tabRecords.Left = this.tabRecords.Top = 0;
 			this.tabRecords.Width = this.toolStripContainer.ContentPanel.ClientSize.Width;
 			this.tabRecords.Height = this.toolStripContainer.ContentPanel.ClientSize.Height;
 		}
@@ -411,7 +411,7 @@ namespace DataCollection
 		/// </summary>
 		private void toolStripContainer_ContentPanel_SizeChanged(object sender, EventArgs e)
 		{
-			this.tabRecords.Left = (this.tabRecords.Top = 0);
+			this.tabRecords.Left = this.tabRecords.Top = 0;
 			this.tabRecords.Width = this.toolStripContainer.ContentPanel.ClientSize.Width;
 			this.tabRecords.Height = this.toolStripContainer.ContentPanel.ClientSize.Height;
 		}
@@ -502,7 +502,7 @@ namespace DataCollection
 								{
 									break;
 								}
-								if (!(line.Trim() == ""))
+								if (line.Trim() != "")
 								{
 									try
 									{
