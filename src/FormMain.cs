@@ -264,7 +264,7 @@ namespace DataCollection
 									else
 									{
 										group = new Dictionary<string, PTDevice.Record>();
-										this._lstTask.Add(this.toTaskKey(id, deviceNo), group);
+										this._lstTask.Add(key, group);
 									}
 									foreach (PTDevice.Record current in records)
 									{
@@ -283,7 +283,6 @@ namespace DataCollection
 									records.Add(record);
 								}
 							}
-							records = new List<PTDevice.Record>();
 							// The blank line separates downloads in the log; import skips blank
 							// lines.
 							this.saveLog("");
